@@ -5,13 +5,15 @@ using GeoModule.Common;
 
 namespace GeoModuleHost
 {
-	internal class GeoModuleDialogEventListener : IDisposable
+	public class GeoModuleDialogEventListener : IDisposable
 	{
 		unsafe IGeoModuleDialogEventListener* _pListener;
 
 		 unsafe public GeoModuleDialogEventListener(IGeoModuleDialogEventListener* pListner)
 		{
 			_pListener = pListner;
+			AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+			System.Windows.Threading.Dispatcher.CurrentDispatcher.UnhandledException += Dispatcher_UnhandledException;
 		}
 
 		 unsafe private void ReleaseListener()
@@ -36,7 +38,7 @@ namespace GeoModuleHost
 			Exception oEx = (Exception)e.ExceptionObject;
 			if (oEx != null)
 			{
-				ErrorHandler.WriteToFile("Host Dll - Dispatcher_UnhandledException: ");
+				ErrorHandler.WriteToFile("Host Dll - CurrentDomain_UnhandledException: ");
 				ErrorHandler.WriteException(oEx, true);
 			}
 		}
