@@ -9,9 +9,9 @@ namespace GeoModuleHost
 	{
 		unsafe IGeoModuleDialogEventListener* _pListener;
 
-		 unsafe public GeoModuleDialogEventListener(IGeoModuleDialogEventListener* pListner)
+		 unsafe public GeoModuleDialogEventListener(IGeoModuleDialogEventListener* pListener)
 		{
-			_pListener = pListner;
+			_pListener = pListener;
 			AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 			System.Windows.Threading.Dispatcher.CurrentDispatcher.UnhandledException += Dispatcher_UnhandledException;
 		}
